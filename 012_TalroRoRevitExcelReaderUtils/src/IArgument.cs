@@ -1,0 +1,6 @@
+namespace TalroRo.Revit.ExcelReader.Utils;
+
+internal interface IArgument<out T>
+{
+    T Value { get; }
+}
