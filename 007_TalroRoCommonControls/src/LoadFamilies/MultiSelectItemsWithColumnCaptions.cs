@@ -15,13 +15,12 @@ public class MultiSelectItemsWithColumnCaptions<T>() : BindableBase
 
     public string DisplayColumnCaption { get; set; }
 
-    private List<MultiSelectItemModel<T>> _items =[];
-    public List<MultiSelectItemModel<T>> Items
+    private List<SelectItemModel<T>> _items =[];
+    public List<SelectItemModel<T>> Items
     {
         get { return _items; }
         // Only replacing the list notifies; adding or removing entries raises no change.
         set { _items = value; OnPropertyChanged(nameof(Items)); }
     }
 
-    public event PropertyChangedEventHandler PropertyChanged;
 }

@@ -1,7 +1,5 @@
 using System;
-using ACH;
 using TalroRo.CommonControls.UI.ComboBox;
-using TalroRo.CommonControls.UI.Queues;
 
 namespace TalroRo.CommonControls.UI.ItemsSelection
 {
