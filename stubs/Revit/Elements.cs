@@ -165,6 +165,11 @@ namespace Autodesk.Revit.DB
         public string Title { get; set; } = "Untitled";
         public string PathName { get; set; } = "";
         public IList<Category> Categories => _categories;
+        public View ActiveView { get; set; }
+        internal List<ElementId> SelectedIds { get; set; } = new List<ElementId>();
+
+        /// <summary>Writes the model in the stand-in's own file format, which OpenDocumentFile reads.</summary>
+        public void SaveAs(string path) => ModelFile.Write(this, path);
 
         public Element GetElement(ElementId id) => id != null && _elements.TryGetValue(id.Value, out var e) ? e : null;
         public Element GetElement(string uniqueId) => uniqueId == null ? null : _elements.Values.FirstOrDefault(e => e.UniqueId == uniqueId);
