@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public enum BuiltInParameter { INVALID = -1, SYMBOL_NAME_PARAM, ALL_MODEL_TYPE_NAME, LEGEND_COMPONENT, LEGEND_COMPONENT_VIEW }
+    public enum BuiltInParameter { INVALID = -1, SYMBOL_NAME_PARAM, LEGEND_COMPONENT, LEGEND_COMPONENT_VIEW }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
 
@@ -119,7 +119,9 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetTypeId() => TypeId;
         public Parameter LookupParameter(string name) => _parameters.FirstOrDefault(p => p.Definition.Name == name);
-        public Parameter get_Parameter(BuiltInParameter parameter) => LookupParameter(parameter.ToString());
+        public Parameter get_Parameter(BuiltInParameter parameter)
+            => LookupParameter(parameter.ToString())
+            ?? (parameter == BuiltInParameter.SYMBOL_NAME_PARAM && this is ElementType ? new Parameter(this, parameter.ToString(), StorageType.String, Name, true) : null);
 
         /// <summary>The stand-in's way to give an element a parameter (the host's families and project parameters do it there).</summary>
         public Parameter AddParameter(string name, StorageType storageType, object value, bool isReadOnly = false)
@@ -166,6 +168,7 @@ namespace Autodesk.Revit.DB
         public string PathName { get; set; } = "";
         public IList<Category> Categories => _categories;
         public View ActiveView { get; set; }
+        internal SubTransaction OpenTransaction { get; set; }
         internal List<ElementId> SelectedIds { get; set; } = new List<ElementId>();
 
         /// <summary>Writes the model in the stand-in's own file format, which OpenDocumentFile reads.</summary>

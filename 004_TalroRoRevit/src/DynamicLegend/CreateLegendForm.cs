@@ -2,13 +2,9 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
 using TalroRo.Revit.Extentions.Common.FormSettings;
 using TalroRo.Revit.Extentions.Common.Interfaces;
-using TalroRo.Revit.Extentions.Common.Views;
 using TalroRo.Revit.Extentions.Utilities;
-using TalroRo.Revit.Extentions.Views.Units;
 using TalroRo.Utilities.AppDomainUtils;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.Structure.StructuralSections;
 using TalroRo.ElementUtils;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -77,6 +73,7 @@ namespace TalroRo.Revit.DynamicLegend
         public CreateLegendForm(UIApplication uiApp, Legend legend) : this()
         {
             Legend = legend;
+            Legend.Caller = this;
             _uiApp = uiApp;
             _dbDocument = _uiApp.ActiveUIDocument.Document;
 
@@ -225,7 +222,7 @@ namespace TalroRo.Revit.DynamicLegend
             this.Close();
         }
 
-        internal DataGridView GetDataGridView()
+        public DataGridView GetDataGridView()
         {
             return this.elementBrowser.bidBrowser.dataGridView;
         }

@@ -4,6 +4,7 @@ using TalroRo.ElementExtentions;
 using TalroRo.Revit.DynamicLegend.Serialization;
 using TalroRo.ElementUtils;
 using TalroRo.Utilities.Extensions.ElementIdExtensions;
+using TalroRo.Revit.Extentions.Common.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -67,6 +68,9 @@ namespace TalroRo.Revit.DynamicLegend
         {
             _form = form;
             _legend = _form.Legend;
+            _form.elementBrowser.bidBrowser.btGeneric.Text = Localization.GetString("LegendControl_buttonSelectCategory");
+            _form.elementBrowser.bidBrowser.btGeneric.Visible = true;
+            _form.elementBrowser.bidBrowser.btGeneric.Click += buttonSelectCategory_Click;
             SetCategoriesDataSource();
 
             this.comboBoxLegenComponentViews.DataSource = Legend.GetLegenComponentViews();
@@ -175,7 +179,7 @@ namespace TalroRo.Revit.DynamicLegend
             {
                 if (comboBoxCategories != null && comboBoxCategories.SelectedValue != null)
                 {
-                    DataTable dataTable = _legend.GetElementTypesData((int)comboBoxCategories.SelectedValue);
+                    DataTable dataTable = _legend.GetElementTypesData((long)comboBoxCategories.SelectedValue);
                     this.comboBoxElementTypes.DataSource = dataTable.DefaultView;
                     this.comboBoxElementTypes.DisplayMember = "Name";
                     this.comboBoxElementTypes.ValueMember = "AGAElementHid";
