@@ -79,6 +79,7 @@ internal class ElementBrowserDL : UserControl
     if (selectedElements != null)
       foreach (DataGridViewRow row in bidBrowser.dataGridView.Rows)
         row.Selected = selectedElements.Contains(row.Cells[ElementColumnName].Value as ElementInfoCS);
+    bidBrowser.Form?.SetNumberOfRows();
   }
 
   public List<ParameterInfo> GetSelectedParametersInfoList() => _chosen.Select(n => new ParameterInfo(n)).ToList();
@@ -114,15 +115,14 @@ internal class ElementBrowserDL : UserControl
       table.Rows.Add(row);
     }
     DataGridView grid = bidBrowser.dataGridView;
+    grid.AutoGenerateColumns = false;
     grid.DataSource = null;
     grid.Columns.Clear();
+    foreach (DataColumn column in table.Columns)
+      grid.Columns.Add(new DataGridViewTextBoxColumn { Name = column.ColumnName, DataPropertyName = column.ColumnName, HeaderText = column.ColumnName, Visible = _chosen.Contains(column.ColumnName) });
+    foreach (string name in _chosen.Where(grid.Columns.Contains))
+      grid.Columns[name].DisplayIndex = _chosen.IndexOf(name);
     grid.DataSource = table;
-    foreach (DataGridViewColumn column in grid.Columns)
-    {
-      column.Visible = _chosen.Contains(column.DataPropertyName);
-      if (column.Visible)
-        column.DisplayIndex = _chosen.IndexOf(column.DataPropertyName);
-    }
   }
 
   private void FillTree()

@@ -50,13 +50,13 @@ internal class SelectCategoryDL : Form
   }
 
   /// <summary>
-  /// The model elements (neither types nor elements owned by a view) of the categories.
+  /// The model elements (neither types, families nor elements owned by a view) of the categories.
   /// </summary>
   public static List<ElementInfoCS> GetCategoryElements(Document document, IEnumerable<ElementId> categoryIds)
   {
     var ids = new HashSet<ElementId>(categoryIds);
     return new FilteredElementCollector(document).OfClass(typeof(Element))
-      .Where(e => !(e is ElementType) && e.OwnerViewId == ElementId.InvalidElementId && e.Category != null && ids.Contains(e.Category.Id))
+      .Where(e => !(e is ElementType) && !(e is Family) && e.OwnerViewId == ElementId.InvalidElementId && e.Category != null && ids.Contains(e.Category.Id))
       .Select(e => new ElementInfoCS(e)).ToList();
   }
 }
