@@ -1,5 +1,7 @@
 // The host example: plays Revit's part for the Dynamic Legend add-in. It opens the model file named on
-// the command line, starts the add-in, prints the ribbon it built and runs the button's command.
+// the command line, starts the add-in, prints the ribbon it built and runs the button's command (picks
+// are typed at its prompts), then prints what the active view shows and, with --save, writes the model
+// back to its file.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -15,7 +17,7 @@ class Program
     {
         if (args.Length < 1)
         {
-            Console.WriteLine("usage: RevitHost.exe <model.json>");
+            Console.WriteLine("usage: RevitHost.exe <model.json> [--save]");
             return 2;
         }
         Document document = new Application().OpenDocumentFile(args[0]);
@@ -44,6 +46,19 @@ class Program
         string message = "";
         Result result = externalCommand.Execute(new ExternalCommandData(new UIApplication(document)), ref message, new ElementSet());
         Console.WriteLine("Command result: " + result + (message.Length > 0 ? " (" + message + ")" : ""));
+        Console.WriteLine("View " + document.ActiveView?.Name + ":");
+        foreach (Element e in new FilteredElementCollector(document).Where(e => e.OwnerViewId == document.ActiveView?.Id))
+        {
+            string shows = e is TextNote note ? "\"" + note.Text + "\"" : document.GetElement(e.LookupParameter("LEGEND_COMPONENT")?.AsElementId() ?? e.GetTypeId())?.Name;
+            XYZ at = (e.Location as LocationPoint)?.Point;
+            Console.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "  {0,-7} {1,-15} {2,-18} {3,-14} ({4:0.##}, {5:0.##})",
+                e.Id, e.GetType().Name, e.Category?.Name, shows, at?.X, at?.Y));
+        }
+        if (args.Contains("--save"))
+        {
+            document.SaveAs(args[0]);
+            Console.WriteLine("Saved " + args[0]);
+        }
         return result == Result.Failed ? 1 : 0;
     }
 }

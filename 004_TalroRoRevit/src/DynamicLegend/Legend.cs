@@ -203,4 +203,91 @@ internal class Legend
       data.Pages.Add(rows.Skip(i).Take(perPage).ToList());
     return data;
   }
+
+  /// <summary>
+  /// Places a row per grid row, page by page: a copy of the start block at the point, one row height
+  /// lower per row (pages side by side, one table width apart), showing the row element's type, and
+  /// under each header cell a copy of the column template with the row's value (the row number first
+  /// when rows are numbered). With grand totals, a last row sums each column whose values are numbers.
+  /// </summary>
+  public void PlaceRows(XYZ point, DataGridView grid)
+  {
+    LegendPagesDataExtractionType extraction = LegendPagesDataExtractionType.Undefined;
+    LegendPagesData pages = GetPagesData(ref extraction);
+    Element template = DbDocument.GetElement(DynamicLegend.Columns.SelectedUID);
+    List<Element> header = DynamicLegend.ColumnsBlock.GetElements(DbDocument);
+    List<Element> startBlock = DynamicLegend.StartBlock.GetElements(DbDocument);
+    if (pages == null || template == null || startBlock.Count == 0)
+      return;
+    List<DataGridViewColumn> columns = GetColumns(grid);
+    int numberColumns = DynamicLegend.AddRowNumber ? 1 : 0;
+    double tableWidth = (header.Count + 1) * GlobalConstantsDL.ColumnWidth;
+    XYZ origin = Location(startBlock[0]);
+    var sums = new double[columns.Count];
+    bool[] numeric = columns.Select(c => true).ToArray();
+    int rowNumber = 0;
+    double y = point.Y;
+    XYZ lastPage = point;
+    for (int p = 0; p < pages.Pages.Count; p++)
+    {
+      lastPage = new XYZ(point.X + p * tableWidth, point.Y, point.Z);
+      for (int i = 0; i < pages.Pages[p].Count; i++)
+      {
+        DataGridViewRow row = pages.Pages[p][i];
+        y = point.Y - i * GlobalConstantsDL.RowHeight;
+        ElementType type = (row.Cells[ElementBrowserDL.ElementColumnName].Value as Extentions.Common.Controls.ElementInfoCS)?.ElementType;
+        foreach (Element element in startBlock)
+        {
+          Element copy = Copy(element, new XYZ(lastPage.X, y, point.Z) - origin);
+          if (type != null && copy.Category?.Name == GlobalConstantsDL.LegendComponentsCategory)
+            copy.SetParameterValue(BuiltInParameter.LEGEND_COMPONENT, type.Id);
+          else if (type != null && copy.Category?.Name == GlobalConstantsDL.DetailItemsCategory)
+            ElementUtils.ParameterUtilsAc.CopyAllInstanceOrTypeParameters(type, copy);
+        }
+        rowNumber++;
+        var values = new List<string>();
+        if (numberColumns == 1)
+          values.Add(rowNumber.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        for (int c = 0; c < columns.Count; c++)
+        {
+          string value = row.Cells[columns[c].Index].Value?.ToString() ?? "";
+          values.Add(value);
+          if (double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double number))
+            sums[c] += number;
+          else
+            numeric[c] = false;
+        }
+        PlaceCells(template, header, values, lastPage.X - point.X, y);
+      }
+    }
+    if (DynamicLegend.AddGrandTotals && rowNumber > 0)
+    {
+      var totals = sums.Select((sum, c) => numeric[c] ? sum.ToString(System.Globalization.CultureInfo.InvariantCulture) : null).ToList();
+      if (numberColumns == 1)
+        totals.Insert(0, "Total");
+      PlaceCells(template, header, totals, lastPage.X - point.X, y - GlobalConstantsDL.RowHeight);
+    }
+  }
+
+  private void PlaceCells(Element template, List<Element> header, List<string> values, double pageOffset, double y)
+  {
+    for (int k = 0; k < values.Count && k < header.Count; k++)
+    {
+      if (values[k] == null)
+        continue;
+      XYZ cell = Location(header[k]);
+      Element copy = Copy(template, new XYZ(cell.X + pageOffset, y, cell.Z) - Location(template));
+      if (copy is TextNote note)
+        note.Text = values[k];
+    }
+  }
+
+  private Element Copy(Element element, XYZ translation)
+  {
+    Element copy = DbDocument.GetElement(ElementTransformUtils.CopyElement(DbDocument, element.Id, translation).First());
+    DynamicLegend.RowsBlock.UIDs.Add(copy.UniqueId);
+    return copy;
+  }
+
+  private static XYZ Location(Element element) => (element.Location as LocationPoint)?.Point ?? XYZ.Zero;
 }
