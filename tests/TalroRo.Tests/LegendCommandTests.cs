@@ -72,7 +72,7 @@ public class LegendCommandTests : IDisposable
         var rowComponents = new FilteredElementCollector(_doc).Where(e => e.Category?.Name == "Legend Components" && e.Id.Value != 21).ToList();
         Assert.Equal(new long[] { 2, 3, 2 }, rowComponents.Select(e => e.LookupParameter("LEGEND_COMPONENT").AsElementId().Value));
         var third = (LocationPoint)rowComponents[2].Location;
-        Assert.Equal((4.0, -1.0), (third.Point.X, third.Point.Y));
+        Assert.Equal((5.0, -1.0), (third.Point.X, third.Point.Y));
         Assert.NotEmpty(_doc.ActiveView.LookupParameter(GlobalConstantsDL.DataParameterName).AsString());
     }
 

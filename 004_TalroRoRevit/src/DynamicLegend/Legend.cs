@@ -206,7 +206,8 @@ internal class Legend
 
   /// <summary>
   /// Places a row per grid row, page by page: a copy of the start block at the point, one row height
-  /// lower per row (pages side by side, one table width apart), showing the row element's type, and
+  /// lower per row (pages side by side, one table width apart: from the point to the last header cell,
+  /// and one column more), showing the row element's type, and
   /// under each header cell a copy of the column template with the row's value (the row number first
   /// when rows are numbered). With grand totals, a last row sums each column whose values are numbers.
   /// </summary>
@@ -221,7 +222,7 @@ internal class Legend
       return;
     List<DataGridViewColumn> columns = GetColumns(grid);
     int numberColumns = DynamicLegend.AddRowNumber ? 1 : 0;
-    double tableWidth = (header.Count + 1) * GlobalConstantsDL.ColumnWidth;
+    double tableWidth = Math.Max(0, header.Select(h => Location(h).X).DefaultIfEmpty(point.X).Max() - point.X) + GlobalConstantsDL.ColumnWidth;
     XYZ origin = Location(startBlock[0]);
     var sums = new double[columns.Count];
     bool[] numeric = columns.Select(c => true).ToArray();

@@ -35,7 +35,7 @@ namespace TalroRo.Revit.Extentions.Common.Controls
             var left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
             left.Panel1.Controls.Add(treeView);
             left.Panel2.Controls.Add(checkedListBoxParameters);
-            var split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 180 };
+            var split = new SplitContainer { Size = new System.Drawing.Size(600, 400), SplitterDistance = 180, FixedPanel = FixedPanel.Panel1, Dock = DockStyle.Fill };
             split.Panel1.Controls.Add(left);
             split.Panel2.Controls.Add(dataGridView);
             tableLayoutPanelGrid.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
