@@ -82,7 +82,6 @@ namespace Autodesk.Revit.UI
         protected RibbonItemData(string name, string text) { Name = name; Text = text; }
         public string Name { get; }
         public string Text { get; set; }
-        public string ToolTip { get; set; }
     }
 
     public class PulldownButtonData : RibbonItemData
@@ -104,10 +103,9 @@ namespace Autodesk.Revit.UI
 
     public class RibbonItem
     {
-        internal RibbonItem(RibbonItemData data) { Name = data.Name; ItemText = data.Text; ToolTip = data.ToolTip; }
+        internal RibbonItem(RibbonItemData data) { Name = data.Name; ItemText = data.Text; }
         public string Name { get; }
         public string ItemText { get; set; }
-        public string ToolTip { get; set; }
 
         /// <summary>The host takes an image source; the stand-in, which runs without WPF, keeps the image itself.</summary>
         public System.Drawing.Image LargeImage { get; set; }

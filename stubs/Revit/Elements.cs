@@ -17,7 +17,6 @@ namespace Autodesk.Revit.DB
         public static readonly ElementId InvalidElementId = new ElementId(-1L);
         public ElementId(long id) { Value = id; }
         public ElementId(int id) { Value = id; }
-        public ElementId(BuiltInParameter parameter) { Value = (long)parameter; }
         public long Value { get; }
         public int IntegerValue => (int)Value;
         public bool Equals(ElementId other) => other is not null && other.Value == Value;
@@ -149,7 +148,6 @@ namespace Autodesk.Revit.DB
 
     public class FamilySymbol : ElementType
     {
-        public Family Family => Document?.GetElement(FamilyId) as Family;
         public ElementId FamilyId { get; set; } = ElementId.InvalidElementId;
     }
 

@@ -27,7 +27,6 @@ namespace Autodesk.Revit.DB
     {
         protected XYZ[] Ends;
         public XYZ GetEndPoint(int index) => index == 0 || index == 1 ? Ends[index] : throw new ArgumentOutOfRangeException(nameof(index));
-        public double Length => Ends[0].DistanceTo(Ends[1]);
     }
 
     public class Line : Curve
