@@ -100,4 +100,21 @@ public class BrowserTests : IDisposable
         Assert.Equal(new[] { "D1", "D2", "W1", "W2" }, Root.Nodes.Cast<TreeNode>().Select(n => n.Text));
         Assert.Empty(Root.Nodes[0].Nodes);
     }
+
+    [Fact]
+    public void GroupingDialog_SavesTheFieldsInTheOrderChecked()
+    {
+        ModalForms.WhenShown(f => f.Text == "Grouping", dialog =>
+        {
+            var list = (CheckedListBox)dialog.Controls[0];
+            foreach (string field in new[] { "Type", "Family", "Category" })
+                list.SetItemChecked(list.Items.IndexOf(field), false);
+            list.SetItemChecked(list.Items.IndexOf("Type Mark"), true);
+            list.SetItemChecked(list.Items.IndexOf("Category"), true);
+            ((Button)dialog.Controls[1]).PerformClick();
+        });
+        _form.Browser.bidBrowser.buttonConfigureGrouping.PerformClick();
+        Assert.Equal(new[] { "D1", "D2", "W1", "W2" }, Root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        Assert.Equal("Doors", Root.Nodes[0].Nodes[0].Text);
+    }
 }

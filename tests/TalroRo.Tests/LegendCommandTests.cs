@@ -71,6 +71,8 @@ public class LegendCommandTests : IDisposable
         Assert.Equal(new[] { "Header", "#", "Mark", "Width", "1", "D-01", "0.9", "2", "D-02", "1", "3", "D-03", "0.9", "Total", "2.8" }, Texts());
         var rowComponents = new FilteredElementCollector(_doc).Where(e => e.Category?.Name == "Legend Components" && e.Id.Value != 21).ToList();
         Assert.Equal(new long[] { 2, 3, 2 }, rowComponents.Select(e => e.LookupParameter("LEGEND_COMPONENT").AsElementId().Value));
+        var rowItems = new FilteredElementCollector(_doc).Where(e => e.Category?.Name == "Detail Items" && e.Id.Value > 100);
+        Assert.Equal(new[] { 0.9, 1.0, 0.9 }, rowItems.Select(e => e.LookupParameter("Width").AsDouble()));
         var third = (LocationPoint)rowComponents[2].Location;
         Assert.Equal((5.0, -1.0), (third.Point.X, third.Point.Y));
         Assert.NotEmpty(_doc.ActiveView.LookupParameter(GlobalConstantsDL.DataParameterName).AsString());

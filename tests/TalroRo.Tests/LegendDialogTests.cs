@@ -136,4 +136,21 @@ public class LegendDialogTests : IDisposable
         });
         Assert.Equal(exitCode, (int)_form.ExitCode);
     }
+
+    [Fact]
+    public void SelectCategories_ReplacesTheLegendsCategoriesAndRefillsTheBrowser()
+    {
+        Run(() =>
+        {
+            ModalForms.WhenShown(f => f is SelectCategoryDL, dialog =>
+            {
+                var list = ((SelectCategoryDL)dialog).checkedListBoxCategories;
+                list.SetItemChecked(list.Items.Cast<Category>().ToList().FindIndex(c => c.Name == "Windows"), true);
+                dialog.AcceptButton.PerformClick();
+            });
+            _form.elementBrowser.bidBrowser.btGeneric.PerformClick();
+            Assert.Equal(new[] { "Doors", "Windows" }, _legend.DynamicLegend.Categories.Select(c => c.Name).OrderBy(n => n));
+            Assert.Equal(5, _form.GetDataGridView().RowCount);
+        });
+    }
 }
