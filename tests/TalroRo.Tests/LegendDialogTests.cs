@@ -151,6 +151,10 @@ public class LegendDialogTests : IDisposable
             _form.elementBrowser.bidBrowser.btGeneric.PerformClick();
             Assert.Equal(new[] { "Doors", "Windows" }, _legend.DynamicLegend.Categories.Select(c => c.Name).OrderBy(n => n));
             Assert.Equal(5, _form.GetDataGridView().RowCount);
+            _form.elementBrowser.bidBrowser.treeView.SelectedNode = _form.elementBrowser.bidBrowser.treeView.Nodes[0].Nodes[1];
+            ModalForms.WhenShown(f => f.Text == "Grouping", dialog => dialog.AcceptButton.PerformClick());
+            _form.elementBrowser.bidBrowser.buttonConfigureGrouping.PerformClick();
+            Assert.Equal("5", Panel.labelNumberOfRowsValue.Text);
         });
     }
 }

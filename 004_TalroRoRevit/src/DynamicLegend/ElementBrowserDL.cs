@@ -195,5 +195,6 @@ internal class ElementBrowserDL : UserControl
     new ElementInfoControlerDl().SaveFilter(new ElementFilterSelected { Fields = fields });
     FillGrid();
     FillTree();
+    bidBrowser.Form?.SetNumberOfRows();
   }
 }
