@@ -65,6 +65,19 @@ public class LegendCommandTests : IDisposable
         form => Click(form, "buttonOK"));
 
     [Fact]
+    public void Command_ChangingTypeWhenALaterStepFails_LeavesTheStartBlockAsItWas()
+    {
+        _doc.GetElement(new ElementId(21)).LookupParameter("LEGEND_COMPONENT_VIEW").Set(0);
+        Run("", form =>
+        {
+            ModalForms.WhenShown(f => f.Text == "Error", box => box.Close());
+            ((ComboBox)form.legendControl.Controls.Find("comboBoxElementTypes", true)[0]).Text = "Door 1000";
+            Click(form, "buttonOK");
+        });
+        Assert.Equal(2, _doc.GetElement(new ElementId(21)).LookupParameter("LEGEND_COMPONENT").AsElementId().Value);
+    }
+
+    [Fact]
     public void Command_PlacesHeaderPagedRowsAndTotalsAndKeepsTheLegend()
     {
         Assert.Equal(Result.Succeeded, PlaceTable());

@@ -140,21 +140,27 @@ public class LegendDialogTests : IDisposable
     [Fact]
     public void SelectCategories_ReplacesTheLegendsCategoriesAndRefillsTheBrowser()
     {
-        Run(() =>
+        void SelectCategory(string name, bool check)
         {
             ModalForms.WhenShown(f => f is SelectCategoryDL, dialog =>
             {
                 var list = ((SelectCategoryDL)dialog).checkedListBoxCategories;
-                list.SetItemChecked(list.Items.Cast<Category>().ToList().FindIndex(c => c.Name == "Windows"), true);
+                list.SetItemChecked(list.Items.Cast<Category>().ToList().FindIndex(c => c.Name == name), check);
                 dialog.AcceptButton.PerformClick();
             });
             _form.elementBrowser.bidBrowser.btGeneric.PerformClick();
+        }
+        Run(() =>
+        {
+            SelectCategory("Windows", true);
             Assert.Equal(new[] { "Doors", "Windows" }, _legend.DynamicLegend.Categories.Select(c => c.Name).OrderBy(n => n));
             Assert.Equal(5, _form.GetDataGridView().RowCount);
             _form.elementBrowser.bidBrowser.treeView.SelectedNode = _form.elementBrowser.bidBrowser.treeView.Nodes[0].Nodes[1];
             ModalForms.WhenShown(f => f.Text == "Grouping", dialog => dialog.AcceptButton.PerformClick());
             _form.elementBrowser.bidBrowser.buttonConfigureGrouping.PerformClick();
             Assert.Equal("5", Panel.labelNumberOfRowsValue.Text);
+            SelectCategory("Doors", false);
+            Assert.Equal("Window 1200", Combo("comboBoxElementTypes").Text);
         });
     }
 }

@@ -5,6 +5,7 @@ using TalroRo.Revit.DynamicLegend.Serialization;
 using TalroRo.ElementUtils;
 using TalroRo.Utilities.Extensions.ElementIdExtensions;
 using TalroRo.Revit.Extentions.Common.Controls;
+using TalroRo.LoggingUtility.ExceptionHandlingForms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -215,14 +216,14 @@ namespace TalroRo.Revit.DynamicLegend
 
         /// <summary>
         /// Applies the selected element type to every component of the start block inside one
-        /// sub-transaction, then regenerates the view. Any exception is swallowed, so a failed
-        /// change leaves the panel as it is without notice.
+        /// sub-transaction, then regenerates the view. A failed change is rolled back when the
+        /// sub-transaction is disposed, and its error is shown.
         /// </summary>
         void SetSelectedLegendElements()
         {
             try
             {
-                SubTransaction subTransaction = new SubTransaction(_legend.DbDocument);
+                using SubTransaction subTransaction = new SubTransaction(_legend.DbDocument);
                 subTransaction.Start();
 
                 ElementType familySymbol = this.comboBoxElementTypes.SelectedValue as ElementType;
@@ -259,8 +260,10 @@ namespace TalroRo.Revit.DynamicLegend
 
                 _legend.RegenerateView(subTransaction);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ExceptionHandler.Show(ex);
+            }
         }
 
         void buttonSelectCategory_Click(object sender, EventArgs e)
@@ -270,7 +273,7 @@ namespace TalroRo.Revit.DynamicLegend
             _form.IsLoaded = false;
             DataTable dt = this.comboBoxCategories.DataSource as DataTable;
             // The dialog gets a copy, so its changes don't touch the table bound to the combo.
-            SelectCategoryDL selectCategory = new SelectCategoryDL(_legend.DbDocument, dt.Copy(), true);
+            using SelectCategoryDL selectCategory = new SelectCategoryDL(_legend.DbDocument, dt.Copy(), true);
             selectCategory.ShowDialog();
             if (selectCategory.DialogResult == DialogResult.OK)
             {
@@ -281,6 +284,7 @@ namespace TalroRo.Revit.DynamicLegend
                     _legend.DynamicLegend.AddCategory(cat);
                 }
                 SetCategoriesDataSource();
+                GetFamilySymbols();
 
                 List<ElementInfoCS> items = selectCategory.GetSelectedCategoriesElements();
 
