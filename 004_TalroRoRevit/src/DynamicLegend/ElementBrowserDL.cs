@@ -73,8 +73,9 @@ internal class ElementBrowserDL : UserControl
     foreach (string name in _elements.SelectMany(e => e.ParameterNames).Distinct().OrderBy(n => n))
       bidBrowser.checkedListBoxParameters.Items.Add(name, _chosen.Contains(name));
     _filling = false;
-    FillGrid();
-    FillTree();
+    List<string> groupFields = GroupFields();
+    FillGrid(groupFields);
+    FillTree(groupFields);
     bidBrowser.dataGridView.ClearSelection();
     if (selectedElements != null)
       foreach (DataGridViewRow row in bidBrowser.dataGridView.Rows)
@@ -100,11 +101,11 @@ internal class ElementBrowserDL : UserControl
     return selected.Fields;
   }
 
-  private void FillGrid()
+  private void FillGrid(List<string> groupFields)
   {
     var table = new DataTable();
     table.Columns.Add(ElementColumnName, typeof(ElementInfoCS));
-    foreach (string name in _chosen.Concat(GroupFields()).Distinct())
+    foreach (string name in _chosen.Concat(groupFields).Distinct())
       table.Columns.Add(name, typeof(string));
     foreach (ElementInfoCS element in _elements)
     {
@@ -125,13 +126,13 @@ internal class ElementBrowserDL : UserControl
     grid.DataSource = table;
   }
 
-  private void FillTree()
+  private void FillTree(List<string> groupFields)
   {
     TreeView tree = bidBrowser.treeView;
     tree.BeginUpdate();
     tree.Nodes.Clear();
     var root = new TreeNode("All");
-    AddLevel(root, _elements, GroupFields(), 0);
+    AddLevel(root, _elements, groupFields, 0);
     tree.Nodes.Add(root);
     root.Expand();
     tree.EndUpdate();
@@ -162,7 +163,7 @@ internal class ElementBrowserDL : UserControl
       Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_parametersFileName)));
       File.WriteAllText(_parametersFileName, JsonDeserializer<List<string>>.Serialize(_chosen));
     }
-    FillGrid();
+    FillGrid(GroupFields());
     if (bidBrowser.treeView.SelectedNode != null)
       bidBrowser.Form?.SetRowFilter(bidBrowser.treeView.SelectedNode);
     bidBrowser.Form?.RefreshColumnsElements(GetSelectedParametersInfoList());
@@ -193,8 +194,8 @@ internal class ElementBrowserDL : UserControl
         return;
     }
     new ElementInfoControlerDl().SaveFilter(new ElementFilterSelected { Fields = fields });
-    FillGrid();
-    FillTree();
+    FillGrid(fields);
+    FillTree(fields);
     bidBrowser.Form?.SetNumberOfRows();
   }
 }
