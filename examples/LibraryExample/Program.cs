@@ -42,7 +42,7 @@ class Program
         data.Delete(family);
         Console.WriteLine("Inserted pairs left: " + data.Items.Count);
 
-        var failures = new FailuresAccessor("Load", new[] { new FailureMessageAccessor(BuiltInFailures.FamilyFailures.CannotMakeTypeCB) });
+        var failures = new FailuresAccessor(new[] { new FailureMessageAccessor(BuiltInFailures.FamilyFailures.CannotMakeTypeCB) });
         Console.WriteLine("Failures: " + new CantReplaceWarningSwallower().PreprocessFailures(failures));
 
         Console.WriteLine("String: " + SmartBrowserMui.GetString("exampleCode", "no such string, default given"));

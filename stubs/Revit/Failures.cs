@@ -50,17 +50,14 @@ namespace Autodesk.Revit.DB
 
     public class FailuresAccessor
     {
-        private readonly string _transactionName;
         private readonly IList<FailureMessageAccessor> _messages;
 
-        public FailuresAccessor(string transactionName, IList<FailureMessageAccessor> messages)
+        public FailuresAccessor(IList<FailureMessageAccessor> messages)
         {
-            _transactionName = transactionName;
             _messages = messages;
         }
 
         public IList<FailureMessageAccessor> GetFailureMessages() => _messages;
-        public string GetTransactionName() => _transactionName;
         public IList<FailureResolutionType> GetAttemptedResolutionTypes(FailureMessageAccessor failure) => failure.AttemptedResolutions;
     }
 }

@@ -64,7 +64,7 @@ public class LibraryTests
     {
         var other = new FailureDefinitionId(Guid.NewGuid());
         FailureProcessingResult Run(params FailureMessageAccessor[] messages)
-            => new CantReplaceWarningSwallower().PreprocessFailures(new FailuresAccessor("T", messages));
+            => new CantReplaceWarningSwallower().PreprocessFailures(new FailuresAccessor(messages));
         var retried = new FailureMessageAccessor(other, FailureResolutionType.Default, FailureResolutionType.DeleteElements, FailureResolutionType.FixElements);
 
         Assert.Equal(FailureProcessingResult.ProceedWithRollBack, Run(retried));

@@ -38,7 +38,7 @@ internal class CurrentComponent
   /// </summary>
   internal static void SetBitmapForMainButton(TalroRo.Revit.MenuBuilder.DropDownButton mainButton, bool update)
   {
-    mainButton.LargeImage = (System.Drawing.Image) Resources.DL;
+    mainButton.LargeImage = Resources.DL;
     try
     {
       string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
@@ -50,8 +50,7 @@ internal class CurrentComponent
         string path = Path.Combine(directoryName, imageFileName);
         if (File.Exists(path))
         {
-          System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(path);
-          mainButton.LargeImage = (System.Drawing.Image) bitmap;
+          mainButton.LargeImage = new System.Drawing.Bitmap(path);
         }
       }
     }
@@ -64,9 +63,8 @@ internal class CurrentComponent
     {
       // If adding the badge fails, the button keeps the unbadged image.
       System.Drawing.Image largeImage = mainButton.LargeImage;
-      TalroRo.Utilities.ImageUtils.AddUpdateImage(ref largeImage, (System.Drawing.Image) Resources.RecommendedUpdate32);
+      TalroRo.Utilities.ImageUtils.AddUpdateImage(ref largeImage, Resources.RecommendedUpdate32);
       mainButton.LargeImage = new System.Drawing.Bitmap(largeImage);
-      update = true;
     }
     catch
     {

@@ -16,7 +16,7 @@ public class FamilyLoader
     bool RaiseError,
     ref FamilyLoader.LoadFamilyResult resultCode)
   {
-    Family family = (Family) null;
+    Family family = null;
     if (System.IO.File.Exists(FileName))
     {
       // Revit returns false both when the family is already loaded and when the load fails, so
@@ -36,7 +36,7 @@ public class FamilyLoader
       if (RaiseError)
         System.Windows.Forms.MessageBox.Show("LoadFamily: Failed to load family '" + FileName + "'.\nReason: File not found", "LoadFamily Error");
     }
-    return (Family) null;
+    return null;
   }
 
   public enum LoadFamilyResult

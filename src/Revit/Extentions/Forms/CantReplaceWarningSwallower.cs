@@ -11,13 +11,7 @@ public class CantReplaceWarningSwallower : IFailuresPreprocessor
     /// </summary>
     public FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor)
     {
-        List<FailureResolutionType> failureResolutionTypeList = new List<FailureResolutionType>();
-
-        List<FailureMessageAccessor> failureMessageAccessorList = new List<FailureMessageAccessor>();
         IList<FailureMessageAccessor> failureMessageAccessors = failuresAccessor.GetFailureMessages();
-
-        // get the name of the transaction
-        string transactionName = failuresAccessor.GetTransactionName();
 
         // iterate through failure messages
         foreach (FailureMessageAccessor failureMessageAccessor in failureMessageAccessors)
