@@ -14,11 +14,11 @@ public class JsonDeserializer<T>
         using (WebClient wc = new WebClient())
         {
             // Download failures are not caught here; the body is always decoded as UTF-8.
-            var myString = Encoding.UTF8.GetString(wc.DownloadData(url));
+            var json = Encoding.UTF8.GetString(wc.DownloadData(url));
 
             try
             {
-                return JsonConvert.DeserializeObject<T>(myString);
+                return JsonConvert.DeserializeObject<T>(json);
             }
             catch (Exception)
             {
@@ -51,11 +51,11 @@ public class JsonDeserializer<T>
         }
     }
 
-    public static string Serialize(object json)
+    public static string Serialize(object value)
     {
         try
         {
-            return JsonConvert.SerializeObject(json);
+            return JsonConvert.SerializeObject(value);
         }
         catch
         {

@@ -230,10 +230,10 @@ namespace TalroRo.Revit.DynamicLegend
 
         internal void ButtonPickColumns_Click()
         {
-            List<DataGridViewColumn> _colDataGrid = Legend.GetColumns(this.elementBrowser.bidBrowser.dataGridView);
+            List<DataGridViewColumn> columns = Legend.GetColumns(this.elementBrowser.bidBrowser.dataGridView);
             // A null column list, or more than 200 columns, shows the limit message and keeps the
             // dialog open. Exactly 200 columns pass.
-            if (_colDataGrid != null && _colDataGrid.Count <= 200)
+            if (columns != null && columns.Count <= 200)
             {   
                 this.Legend.DynamicLegend.SelectedParameters = this.elementBrowser.LoadSelectedParameters();
 
@@ -251,12 +251,12 @@ namespace TalroRo.Revit.DynamicLegend
         {
             if (legendControl != null)
             {
-                int _rowsPerPage = this.Legend.DynamicLegend.RowsPerPage;
+                int rowsPerPage = this.Legend.DynamicLegend.RowsPerPage;
                 // Only grids with 200 or more rows are checked. These need 1 to 199 rows per page.
                 // A value of 0, or of 200 and up, shows the message and keeps the dialog open.
                 if (this.elementBrowser.bidBrowser.dataGridView.RowCount > (200 - 1))
                 {
-                    if (_rowsPerPage == 0 || _rowsPerPage >(200 - 1))
+                    if (rowsPerPage == 0 || rowsPerPage >(200 - 1))
                     {
                         MessageBox.Show(Ac.Mui.Localization.GetString("messageNoMoreThan200RowsPerPage"), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -275,12 +275,12 @@ namespace TalroRo.Revit.DynamicLegend
             this.legendControl.SetPageCount();
         }
 
-        public void RefreshColumnsElements(List<ParameterInfo> _selectedParametersInfoList)
+        public void RefreshColumnsElements(List<ParameterInfo> selectedParametersInfoList)
         {
             // Null keeps the legend's current parameters.
-            if (_selectedParametersInfoList != null)
+            if (selectedParametersInfoList != null)
             {
-                this.Legend.DynamicLegend.SelectedParameters = _selectedParametersInfoList;
+                this.Legend.DynamicLegend.SelectedParameters = selectedParametersInfoList;
             }
             // With no column selected, only the form is refreshed and the document is left
             // untouched.
@@ -310,8 +310,7 @@ namespace TalroRo.Revit.DynamicLegend
             TalroRo.Revit.Extentions.Common.Controls.DataSerializations.ElementFilter mainElementFilter;
             TalroRo.Revit.Extentions.Common.Controls.DataSerializations.ElementFilterSelected elementFilterSelected;
             elementInfoControlerDl.GetFilter(out mainElementFilter, out elementFilterSelected);
-            var fields = mainElementFilter.DeserializeSelected().Fields;
-            Legend.DynamicLegend.GroupFields = fields;
+            Legend.DynamicLegend.GroupFields = mainElementFilter.DeserializeSelected().Fields;
 
             this.RefreshForm();
             // Commit comes after RefreshForm. The Regenerate call then brings the document up to

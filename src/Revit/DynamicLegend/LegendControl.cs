@@ -78,7 +78,7 @@ namespace TalroRo.Revit.DynamicLegend
             this.comboBoxLegenComponentViews.ValueMember = "Value";
             this.comboBoxLegenComponentViews.DisplayMember = "Name";
 
-            Element categoryElement = null;
+            Element componentType = null;
             try
             {
                 if (_legend.DynamicLegend.Categories != null)
@@ -96,9 +96,8 @@ namespace TalroRo.Revit.DynamicLegend
                         else
                         {
                             groupBoxLegendBlockData.Enabled = true;
-                            categoryElement = startBlockElements[0].GetParameterValueAsElement(BuiltInParameter.LEGEND_COMPONENT);
-                            long catId = categoryElement.Category.Id.IntOrLong();
-                            comboBoxCategories.SelectedValue = catId;
+                            componentType = startBlockElements[0].GetParameterValueAsElement(BuiltInParameter.LEGEND_COMPONENT);
+                            comboBoxCategories.SelectedValue = componentType.Category.Id.IntOrLong();
                         }
                     }
                     catch { }
@@ -112,8 +111,7 @@ namespace TalroRo.Revit.DynamicLegend
                         }
                         else if(startBlockElements.Count == 1)
                         {
-                            int LegendComponentView = (int)startBlockElements[0].GetParameterValue(BuiltInParameter.LEGEND_COMPONENT_VIEW);
-                            comboBoxLegenComponentViews.SelectedValue = LegendComponentView; 
+                            comboBoxLegenComponentViews.SelectedValue = (int)startBlockElements[0].GetParameterValue(BuiltInParameter.LEGEND_COMPONENT_VIEW);
                         }
                     }
                     catch { }
@@ -125,15 +123,15 @@ namespace TalroRo.Revit.DynamicLegend
 
             try
             {
-                if (categoryElement!=null)
+                if (componentType!=null)
                 {
                     // The type is matched by name in the "Name" column. The first match wins, and
                     // with no match the current selection stays.
-                    string specialEquipmentTypeName = categoryElement.GetParameterValue(BuiltInParameter.SYMBOL_NAME_PARAM).ToString();
+                    string typeName = componentType.GetParameterValue(BuiltInParameter.SYMBOL_NAME_PARAM).ToString();
                     for (int i = 0; i < comboBoxElementTypes.Items.Count; i++)
                     {
-                        DataRowView x1 = comboBoxElementTypes.Items[i] as DataRowView;
-                        if (x1["Name"].ToString() == specialEquipmentTypeName)
+                        DataRowView row = comboBoxElementTypes.Items[i] as DataRowView;
+                        if (row["Name"].ToString() == typeName)
                         {
                             comboBoxElementTypes.SelectedIndex = i;
                             break;
@@ -237,11 +235,11 @@ namespace TalroRo.Revit.DynamicLegend
                     // The view is read before the component is changed and written back
                     // afterwards, so each component keeps its own view. 0 is the default when the
                     // value can't be read, and it is not written back.
-                    int cf = startBlockElement.GetParameterValueAsInteger(BuiltInParameter.LEGEND_COMPONENT_VIEW, 0);
+                    int componentView = startBlockElement.GetParameterValueAsInteger(BuiltInParameter.LEGEND_COMPONENT_VIEW, 0);
                     startBlockElement.SetParameterValue(BuiltInParameter.LEGEND_COMPONENT, familySymbol.Id);
-                    if (cf != 0)
+                    if (componentView != 0)
                     {
-                        startBlockElement.SetParameterValue(BuiltInParameter.LEGEND_COMPONENT_VIEW, cf);
+                        startBlockElement.SetParameterValue(BuiltInParameter.LEGEND_COMPONENT_VIEW, componentView);
                     }
                 }
 
@@ -249,8 +247,7 @@ namespace TalroRo.Revit.DynamicLegend
                 // keeps its own, which is why Init disables the combo in that case.
                 if (startBlockElements.Count == 1)
                 {
-                    int LegendComponentView = (int)this.comboBoxLegenComponentViews.SelectedValue;
-                    startBlockElements[0].SetParameterValue(BuiltInParameter.LEGEND_COMPONENT_VIEW, LegendComponentView);
+                    startBlockElements[0].SetParameterValue(BuiltInParameter.LEGEND_COMPONENT_VIEW, (int)this.comboBoxLegenComponentViews.SelectedValue);
                 }
 
                 foreach (Element item in items)
