@@ -50,11 +50,11 @@ public partial class ItemsSelectionWindow : Window, IComponentConnector
         dcontext.CloseView(true);
     }
 
-    public void CloseView(bool b)
+    public void CloseView(bool dialogResult)
     {
         // Setting DialogResult needs a window shown with ShowDialog; on a modeless window it
         // throws.
-        DialogResult = b;
+        DialogResult = dialogResult;
         ((ViewModelBase)DataContext).Close -= CloseView;
         Close();
     }

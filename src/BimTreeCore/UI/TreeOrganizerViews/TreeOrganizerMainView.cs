@@ -57,11 +57,11 @@ public partial class TreeOrganizerMainView : Window, IComponentConnector
     /// <summary>
     ///     CloseView
     /// </summary>
-    public void CloseView(bool b)
+    public void CloseView(bool dialogResult)
     {
         // Setting DialogResult requires ShowDialog and itself closes the window, raising Closing,
         // which asks CanClose again.
-        DialogResult = b;
+        DialogResult = dialogResult;
         ((ViewModelBase)DataContext).Close -= CloseView;
         Close();
     }

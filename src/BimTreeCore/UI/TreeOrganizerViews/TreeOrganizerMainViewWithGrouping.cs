@@ -54,9 +54,9 @@ public partial class TreeOrganizerMainViewWithGrouping : Window, IComponentConne
     /// <summary>
     ///     CloseView
     /// </summary>
-    public void CloseView(bool b)
+    public void CloseView(bool dialogResult)
     {
-        DialogResult = b;
+        DialogResult = dialogResult;
         ((ViewModelBase)DataContext).Close -= CloseView;
         Close();
     }
