@@ -310,7 +310,7 @@ namespace TalroRo.Revit.DynamicLegend
             TalroRo.Revit.Extentions.Common.Controls.DataSerializations.ElementFilter mainElementFilter;
             TalroRo.Revit.Extentions.Common.Controls.DataSerializations.ElementFilterSelected elementFilterSelected;
             elementInfoControlerDl.GetFilter(out mainElementFilter, out elementFilterSelected);
-            Legend.DynamicLegend.GroupFields = mainElementFilter.DeserializeSelected().Fields;
+            Legend.DynamicLegend.GroupFields = elementFilterSelected.Fields;
 
             this.RefreshForm();
             // Commit comes after RefreshForm. The Regenerate call then brings the document up to
